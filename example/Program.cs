@@ -15,7 +15,7 @@ public static class Game
     public static void Main(string[] args)
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
-        Start("Lion");
+        Start(args.Length > 0 ? args[0] : "Lion");
         for (string line; (line = Console.ReadLine()) != null;)
             if (Play(line)) Console.WriteLine(Status());
             else Console.Error.WriteLine($"skipped, not KEYS [FRAMES]: {line}");
@@ -57,6 +57,7 @@ public static class Game
     static void Build(string scene)
     {
         if (scene == "Lion") Lion();
+        if (scene == "Monkey") Monkey();
     }
 
     static void Lion()
@@ -80,6 +81,28 @@ public static class Game
         Obj("Horse", -45, 1, 10).AddComponent<Animator>().gameObject.AddComponent<CharlieMoved>();
         Obj("ResetRing", -68, 3, 0).Box(2, 10, 10).AddComponent<ResetRing>();
         Obj("Goal", 256, 5, 0).Box(2, 20, 10).AddComponent<SceneController>();
+    }
+
+    static void Monkey()
+    {
+        Obj("Rope", 80, 9.15f, 7.11f).Box(400, 0.5f, 1);
+        Obj("RopeTop", 80, 9.65f, 7.11f).Box(400, 0.5f, 1, true);
+        player = Obj("Charlie", -51, 10.9f, 7.11f).Box(1.5f, 3, 1.5f);
+        player.transform.eulerAngles = new Vector3(0, 90, 0);
+        player.AddComponent<Animator>();
+        var charlie = player.AddComponent<CharlieMoved1>();
+        (charlie.SpeedMov, charlie.JumpForce, charlie.gravity) = (8, 14, 2);
+        charlie.rb = player.AddComponent<Rigidbody>();
+        charlie.soundJump = JumpSound();
+        Hud();
+        var plane = Obj("Plane", 0, 0, 0).AddComponent<PlaneMonkeyController>();
+        (plane.Wall, plane.Steps, plane.Flash) = Stands();
+        plane.Monkey = Prefab("Monkey").Box(1.5f, 2, 1.5f);
+        plane.Monkey.AddComponent<MonkeyBasicController>().velo = 4;
+        plane.Monkey.AddComponent<Rigidbody>();
+        Obj("ResetMonkey", -70, 10.9f, 7.11f).Box(2, 10, 10).AddComponent<ResetMonkey>();
+        Obj("Goal", 206, 10.9f, 7.11f).Box(2, 20, 10).AddComponent<SceneController>().countScene = 1;
+        Lights();
     }
 
     static void Hud()

@@ -105,11 +105,82 @@ public class GameTests
         Run("d 10");
         Assert.Contains("Tiger (TigerLogic)", log.ToString());
         Assert.Equal("Monkey", Host.scene);
+        Assert.Equal("Charlie", Game.player.name);
+    }
+
+    [Theory]
+    [InlineData(5, 4)]
+    [InlineData(4, 3)]
+    [InlineData(3, 2)]
+    [InlineData(2, 1)]
+    [InlineData(1, 0)]
+    public void MonkeyIsLaidOutAndTheHeartsLostStayLost(int lives, int hearts)
+    {
+        Start("Monkey", lives);
+        Run(". 2");
+        Assert.Equal(new[] { 28, 63, 12 }, new[] { "Steps", "Wall", "Monkey" }.Select(k => Kind(k).Length));
+        Assert.Equal(hearts, Game.Hearts());
+    }
+
+    [Fact]
+    public void CharlieRunsAndJumpsFromTheRopeAndTheAnimatorFollows()
+    {
+        Start("Monkey");
+        Run("d 30");
+        var anim = Game.player.GetComponent<Animator>();
+        Assert.Equal(-47, At(Game.player).x, 2);
+        Assert.Equal(1, anim.GetFloat("SpeedY"));
+        Assert.True(anim.GetBool("Grounded"));
+        Run("w");
+        Assert.True(anim.GetBool("jump"));
+        Run(". 20");
+        Assert.True(At(Game.player).y > 13);
+        Assert.Equal(0, anim.GetFloat("SpeedY"));
+        Assert.False(anim.GetBool("Grounded") || anim.GetBool("jump"));
+        Run(". 80");
+        Assert.Equal(11, At(Game.player).y, 0);
+        Assert.True(anim.GetBool("Grounded"));
+    }
+
+    [Fact]
+    public void MonkeysComeLeftGoBackAndHitCharlie()
+    {
+        Start("Monkey");
+        Run(". 2");
+        var old = Kind("Monkey");
+        float x = At(old[0]).x;
+        Run(". 15");
+        Assert.Equal(x - 1, At(old[0]).x, 3);
+        Put(old[0], -69, 10.9f, 7.11f);
+        Run(".");
+        Assert.Equal(196.7f, At(old[0]).x);
+        Put(old[1], -50, 10.9f, 7.11f);
+        Run(".");
+        Assert.Equal(3, Game.Hearts());
+        Assert.Equal(-51f, At(Game.player).x);
+        Assert.Equal(-25f, Kind("Monkey").Min(m => At(m).x));
+        Assert.DoesNotContain(old[0], Host.objects);
+        Lives(1);
+        Put(Kind("Monkey")[0], -50, 10.9f, 7.11f);
+        Run(".");
+        Assert.DoesNotContain(Game.player, Host.objects);
+    }
+
+    [Fact]
+    public void CharlieAtTheGoalAsksForBall()
+    {
+        Start("Monkey");
+        Run(". 2");
+        Put(Game.player, 203, 10.9f, 7.11f);
+        Run("d 20");
+        Assert.Equal("Ball", Host.scene);
+        Assert.Empty(Host.objects);
         Assert.Contains("empty scene", Game.Status());
     }
 
     [Theory]
     [InlineData("Lion", 20)]
+    [InlineData("Monkey", 30)]
     public void TheAudienceFlashesAndEachFlashGoesAfterATenthOfASecond(string scene, int every)
     {
         Start(scene);
