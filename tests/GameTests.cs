@@ -53,6 +53,7 @@ public class GameTests
         Assert.Single(Kind("JumpSound"));
         Run(". 75");
         Assert.Equal(1, At(tiger).y, 0);
+        Assert.Equal(0, rb.velocity.y);
         Assert.True(tiger.GetComponent<TigerLogic>().CanJump);
         Assert.Empty(Kind("JumpSound"));
     }
