@@ -102,6 +102,8 @@ public class GameTests
         Console.SetOut(log);
         Start("Lion");
         Run(". 2");
+        Put(Kind("Ring")[0], 257.6f, 5, 0);
+        Run(". 2");
         Put(Game.player, 253, 1, 0);
         Run("d 10");
         Assert.Contains("Tiger (TigerLogic)", log.ToString());

@@ -14,8 +14,8 @@ public class SceneController : MonoBehaviour
         if(c != null)
         {
           SceneManager.LoadScene("Monkey");
+          countScene++;
         }
-        countScene++;
       break;
 
       case 1:
@@ -24,8 +24,8 @@ public class SceneController : MonoBehaviour
         if(f != null)
         {
           SceneManager.LoadScene("Ball");
+          countScene++;
         }
-        countScene++;
       break;
     }
   }

@@ -63,7 +63,7 @@ public class CharlieMoved1 : MonoBehaviour
 
     public void ImDown() 
     {
-        rb.AddForce(gravity*Physics.gravity);
+        rb.AddForce(gravity*Time.deltaTime*Physics.gravity,ForceMode.Impulse);
         anim.SetBool("Grounded",false);
         anim.SetBool("jump",false);
     }

@@ -46,7 +46,7 @@ public class TigerLogic : MonoBehaviour
     
     private void ImDown() 
     {
-        rb.AddForce(gravity*Physics.gravity);
+        rb.AddForce(gravity*Time.deltaTime*Physics.gravity,ForceMode.Impulse);
     }
 
     private void OnTriggerExit(Collider other) 
