@@ -20,10 +20,10 @@ public class MonkeyBasicController : MonoBehaviour
 
     private void OnCollisionEnter(Collision collision) 
     {
-      CharlieMoved1 monkey = collision.collider.GetComponent<CharlieMoved1>();
-      if(monkey != null)
+      CharlieMoved1 charlie = collision.collider.GetComponent<CharlieMoved1>();
+      if(charlie != null)
       {
-        monkey.Hit();
+        charlie.Hit();
       }
     }
 

@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -9,9 +8,9 @@ public class SceneController : MonoBehaviour
     switch(countScene)
     {
       case 0:
-        TigerLogic c = collision.collider.GetComponent<TigerLogic>();
-        UnityEngine.Debug.Log(c);
-        if(c != null)
+        TigerLogic lion = collision.collider.GetComponent<TigerLogic>();
+        Debug.Log(lion);
+        if(lion != null)
         {
           SceneManager.LoadScene("Monkey");
           countScene++;
@@ -19,9 +18,9 @@ public class SceneController : MonoBehaviour
       break;
 
       case 1:
-        CharlieMoved1 f = collision.collider.GetComponent<CharlieMoved1>();
-        UnityEngine.Debug.Log(f);
-        if(f != null)
+        CharlieMoved1 charlie = collision.collider.GetComponent<CharlieMoved1>();
+        Debug.Log(charlie);
+        if(charlie != null)
         {
           SceneManager.LoadScene("Ball");
           countScene++;
