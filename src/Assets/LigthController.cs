@@ -26,39 +26,33 @@ public class LigthController : MonoBehaviour
         switch(color)
         {
           case 1:
-          GameObject f = Instantiate(LightBlue,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightBlue,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(f,7);
           break;
 
           case 2:
-          GameObject g = Instantiate(LightGreen,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightGreen,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(g,7);
           break;
 
           case 3:
-          GameObject h = Instantiate(LightPurple,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightPurple,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(h,7);
           break;
 
           case 4:
-          GameObject k = Instantiate(LightRed,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightRed,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(k,7);
           break;
 
           case 5:
-          GameObject c = Instantiate(LightYellow,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightYellow,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(c,7);
           break;
 
           default:
-          GameObject l = Instantiate(LightYellow,new Vector3(0,0,0),Quaternion.identity);
+          Destroy(Instantiate(LightYellow,Vector3.zero,Quaternion.identity),7);
           count = 0;
-          Destroy(l,7);
           break;
         }
       }
