@@ -16,7 +16,7 @@ public class PlaneController : MonoBehaviour
     public GameObject Flash;
 
     private int confirm;
-    private int confirm1; 
+    private int loaded; 
     private GameObject[] myRing;
     private int lotRing;
     private int distRing;
@@ -26,7 +26,7 @@ public class PlaneController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-      myRing = new GameObject[11];
+      myRing = new GameObject[listRing];
       for(i=1;i<=28;i++) 
       {
       Instantiate(Steps, new Vector3(distSteps,4.8f, 25.47f), Quaternion.identity);
@@ -75,7 +75,7 @@ public class PlaneController : MonoBehaviour
             distRing += 25;
           }
           lotRing = 0; distRing = 0;
-          confirm1 = 1;  
+          loaded = 1;  
         }
         else 
         {
@@ -87,8 +87,8 @@ public class PlaneController : MonoBehaviour
           lotRing = 0;
           confirm = 0;
         }
-      }while(confirm1 ==0 );
-      confirm1 = 0;
+      }while(loaded ==0 );
+      loaded = 0;
     }
 
     public void ResetLion() 

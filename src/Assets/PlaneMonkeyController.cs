@@ -14,8 +14,8 @@ public class PlaneMonkeyController : MonoBehaviour
     private float countLight;
     private float contMonkey;
     private int confirm;
-    private int confirm1;
-    private int con1 = 1;
+    private int loaded;
+    private int countLine = 1;
     private GameObject[] listMonkey;
     private int lotMonkey;
     private int i;
@@ -64,19 +64,19 @@ public class PlaneMonkeyController : MonoBehaviour
             lotMonkey++;
             distMonkey += 25f;
             contMonkey++;
-            if(contMonkey == 3 && con1 <= 2)
+            if(contMonkey == 3 && countLine <= 2)
             {
               GameObject monkeyline = Instantiate(Monkey, new Vector3(distMonkey+12.5f,10.9f,7.11f),Quaternion.Euler(0,-90,0));
               listMonkey[lotMonkey]=monkeyline; 
               lotMonkey++;
               contMonkey = 0;
-              con1++;
+              countLine++;
             }
           }
           lotMonkey = 0;
-          confirm1 = 1;
+          loaded = 1;
           distMonkey = -25;
-          con1 = 1;
+          countLine = 1;
           contMonkey = 0f;
         }
         else 
@@ -90,9 +90,9 @@ public class PlaneMonkeyController : MonoBehaviour
           confirm = 0;
         }
         distMonkey = -25;
-        con1 = 1;
-      }while(confirm1 ==0);
-      confirm1 = 0;
+        countLine = 1;
+      }while(loaded ==0);
+      loaded = 0;
     }
 
     public void ResetMonkey() 
