@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The jobs of the game, played through the example's scenes on the stand-in's frames.
+// What the game does, played through the example's scenes on the stand-in's frames.
 public class GameTests
 {
     // HudController keeps the lives in a static field for the whole game: each test sets them first.
